@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class RetryCondition : MonoBehaviour
+{
+    public void Start ()
+    {
+
+    }
+
+    public void OnClick ()
+    {
+        Play playScript = (Play)(object)GameObject.Find("PlayManager").GetComponent("Play");
+        playScript.startDisplay = false;
+    }
+}
