@@ -118,8 +118,8 @@ public class Scoring : MonoBehaviour // Start of Scoring script
 	{
 		if(stars > allLevelStars[playScript.level -1])
 		{
+			totallevelStars += stars - allLevelStars[playScript.level -1];
 			allLevelStars[playScript.level -1] = stars;
-			totallevelStars += stars;
 			PlayerPrefs.SetInt("TotalLevelStars",totallevelStars);
 
 		}
