@@ -85,7 +85,7 @@ public class ScreenFlow : MonoBehaviour // Start of ScreenFlow script
 			correctingPos = false;
 		}
 
-		else if( transform.position.Equals(correctingPos)) { // checking the position if the camera is somewhere in between
+		else if( transform.position == correctingScreenPos) { // checking the position if the camera is somewhere in between
 			home = false;
 			play = false;
 			levelStats = false;
