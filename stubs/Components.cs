@@ -165,11 +165,11 @@ namespace UnityEngine
         internal override bool Raycast(Ray ray, out float distance)
         {
             Quaternion back = Quaternion.Inverse(transform.rotation);
-            Vector3 o = back * (ray.origin - transform.position), d = back * ray.direction;
+            Vector4 halves = size / 2, origin = back * (ray.origin - transform.position), direction = back * ray.direction;
             double near = double.NegativeInfinity, far = double.PositiveInfinity;
             for (int axis = 0; axis < 3; axis++)
             {
-                double half = (axis == 0 ? size.x : axis == 1 ? size.y : size.z) / 2, from = axis == 0 ? o.x : axis == 1 ? o.y : o.z, step = axis == 0 ? d.x : axis == 1 ? d.y : d.z;
+                double half = halves[axis], from = origin[axis], step = direction[axis];
                 if (Math.Abs(step) < 1e-12)
                 {
                     if (Math.Abs(from) > half) near = double.PositiveInfinity;
