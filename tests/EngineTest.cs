@@ -72,6 +72,9 @@ public abstract class EngineTest : IDisposable
     protected string[] Watch(int level)
     {
         Run("click Level" + level, "wait 3", "click Play", "wait " + (Math.Min(3 * level, 24) + 1));
-        return Enumerable.Range(0, board.blocks.length).Select(i => (string)board.blocks[i]).ToArray();
+        return Lit();
     }
+
+    // The tiles that ColorPLane has lit since the board was last cleared, in order.
+    protected string[] Lit() => Enumerable.Range(0, board.blocks.length).Select(i => (string)board.blocks[i]).ToArray();
 }

@@ -55,8 +55,7 @@ public class RuleTests : EngineTest
         Run("click Level1", "wait 3");
         for (int i = 0; i < 30; i++) Run("key R");
         Run("wait 0.1");
-        int[][] picks = Enumerable.Range(0, board.blocks.length)
-            .Select(i => ((string)board.blocks[i]).Split('[', ']').Where(n => n != "" && n != "Plane").Select(int.Parse).ToArray()).ToArray();
+        int[][] picks = Lit().Select(tile => tile.Split('[', ']').Where(n => n != "" && n != "Plane").Select(int.Parse).ToArray()).ToArray();
         Assert.InRange(picks.Length, 10, 30);
         Assert.True(picks[0][0] != 0 && picks[0][1] != 0);
         Assert.All(picks.Skip(1).Zip(picks), p => Assert.True(p.First[0] != p.Second[0] && p.First[1] != p.Second[1]));
