@@ -155,9 +155,9 @@ public class Scoring : MonoBehaviour // Start of Scoring script
 					correctBlocks++; // counts the correctly chosen block
 					GameObject.Find(blockName).SendMessage("FillUp"); // a message is sent to the gameobject to call the FillUp method which in term fills up 1 milimeter of the block from the user input
 					AudioSource.PlayClipAtPoint(correctSound, Camera.mainCamera.transform.position); // a sound is played
-				}} else {
+				}} if(i == length - 1 && checker == false) {
 
-				GameObject.Find(blockName).renderer.material.color = WrongCol;} // else if the object is not correct, the gameobject color is changed to a certain wrongcol
+				GameObject.Find(blockName).renderer.material.color = WrongCol;} // after the last block, if no block counted the object, the gameobject color is changed to a certain wrongcol
 
 
 		} // end of for loop
