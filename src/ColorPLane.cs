@@ -94,9 +94,9 @@ public class ColorPLane : MonoBehaviour
 	
 	//load the list of blocks
 	public virtual void LoadOldBlocks(){
-		// After this, blocks and undoBlocks are the same list object, so a later push to either
-		// shows in both.
-		blocks = undoBlocks;
+		// blocks gets its own copy of undoBlocks, so that a later pick is pushed once into each.
+		blocks = new UnityScript.Lang.Array();
+		for(int i = 0; i < undoBlocks.length; i++) blocks.Push(undoBlocks[i]);
 	}
 
 	public virtual void SaveBlocks(){

@@ -14,6 +14,7 @@ public class LevelIncrementer : MonoBehaviour
 			GameObject.Find("PlayManager").SendMessage("Reset");
 			GameObject.Find("PlaneRendering").SendMessage("ClearPlanes");
 			GameObject.Find("PlaneRendering").SendMessage("ClearString");
+			padis.active=false;
 		}
 		else
 		{

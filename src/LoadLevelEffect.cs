@@ -43,7 +43,7 @@ public class LoadLevelEffect : MonoBehaviour
 		{
 			transform.position=Vector3.Slerp(transform.position,levelPos,Time.deltaTime * loadspeed);
 		}
-		if(transform.position==levelPos && !exitToHome)
+		if(levelLoad && transform.position==levelPos)
 		{
 			levelLoad=false;
 			retraceScript = (Retrace)gameObject.GetComponent("Retrace");

@@ -65,12 +65,12 @@ public class Planes : MonoBehaviour
 			planes.transform.rotation = Quaternion.Slerp(planes.transform.rotation, vert.rotation , Time.deltaTime * speed);
 		}
 		
-		if(planes.transform.rotation.y == -horiz.rotation.y || (planes.transform.rotation.y == horiz.rotation.y && level > 13))
+		if(Mathf.Abs(planes.transform.rotation.y + horiz.rotation.y) < 0.00001f || (Mathf.Abs(planes.transform.rotation.y - horiz.rotation.y) < 0.00001f && level > 13))
 		{
 			flipVertical=true;
 			flipHorizontal=false;
 		}
-		if(planes.transform.rotation.y == vert.rotation.y)
+		if(Mathf.Abs(planes.transform.rotation.y - vert.rotation.y) < 0.00001f)
 		{
 			flipVertical=false;
 		}	

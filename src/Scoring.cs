@@ -269,6 +269,7 @@ public class Scoring : MonoBehaviour // Start of Scoring script
 			undoCounter ++;
 			chancesLeft = chances - chancesComplete;
 			stars = 0;
+			ShowStars(); // hides the stars of the undone moves
 			correctBlocks = 0;
 			GameObject.Find("PlaneRendering").SendMessage("ClearPlanes"); // sending message to clear the planes
 			for(int ee = 0; ee < length; ee++){ // this sends a message to every level block to reset using the CheckHeight(); function

@@ -75,10 +75,11 @@ public class BlockMeterFillUp : MonoBehaviour {
 		if (times!=0) h = (int)(h + Mathf.Floor((blank.height*1f/times*1)));
 		else h =0;
 
-		// Once h passes 32, the whole texture is painted correctColor on top of the partial fill.
+		// Once h passes the texture's height, the whole texture is painted correctColor on top of the
+		// partial fill.
 		for (int j=0;j<blank.height;j++) {
 			for (int i=0;i<blank.width;i++)
-			if (Mathf.Floor(h)>32) {
+			if (Mathf.Floor(h)>blank.height) {
 				blank.SetPixel(i,j,Color.white);
 				blank.SetPixel(i,j,correctColor);
 			}
@@ -115,7 +116,7 @@ public class BlockMeterFillUp : MonoBehaviour {
 
 		for (int j=0;j<blank.height;j++) {
 			for (int i=0;i<blank.width;i++)
-			if (Mathf.Floor(h)>32) {
+			if (Mathf.Floor(h)>blank.height) {
 				blank.SetPixel(i,j,Color.white);
 				blank.SetPixel(i,j,correctColor);
 			}
@@ -143,7 +144,7 @@ public class BlockMeterFillUp : MonoBehaviour {
 		else ch =0;
 		for (int j=0;j<blank.height;j++) {
 			for (int i=0;i<blank.width;i++)
-			if (Mathf.Floor(ch)>32) {
+			if (Mathf.Floor(ch)>blank.height) {
 				blank.SetPixel(i,j,Color.white);
 				blank.SetPixel(i,j,c);
 			}

@@ -303,6 +303,7 @@ namespace UnityEngine
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
         public static float Sign(float f) => f >= 0 ? 1 : -1;
+        public static float Abs(float f) => Math.Abs(f);
         public static float Floor(float f) => (float)Math.Floor(f);
 
         // A critically damped spring that reaches the target in about smoothTime seconds.

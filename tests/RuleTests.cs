@@ -69,7 +69,7 @@ public class RuleTests : EngineTest
     {
         Start();
         BlockMeterFillUp meter = Get<BlockMeterFillUp>("Plane[1][1]");
-        int Rows(Color c) => Enumerable.Range(0, 32).Count(y => meter.blank.GetPixel(0, y).Equals(c));
+        int Rows(Color c) => Enumerable.Range(0, meter.blank.height).Count(y => meter.blank.GetPixel(0, y).Equals(c));
         meter.SendMessage("IncrementNumber");
         meter.SendMessage("IncrementNumber");
         Assert.Equal(16, meter.h);
@@ -85,6 +85,15 @@ public class RuleTests : EngineTest
         Assert.Equal(16, meter.h);
         meter.SendMessage("ClearNumber");
         Assert.Equal((32, 0), (Rows(GameScene.Grey), meter.h));
+        meter.blank = new Texture2D(128, 128);
+        for (int i = 0; i < 4; i++) meter.SendMessage("IncrementNumber");
+        meter.SendMessage("FillUp");
+        Assert.Equal(32, Rows(GameScene.Green));
+        meter.SendMessage("FillUp");
+        meter.SendMessage("UndoFill");
+        Assert.Equal(32, Rows(GameScene.Green));
+        meter.SendMessage("FillUpCheck", GameScene.Blue);
+        Assert.Equal(32, Rows(GameScene.Blue));
     }
 
     [Fact]
@@ -128,6 +137,7 @@ public class RuleTests : EngineTest
             GameObject.Find("PlaneLayout").SendMessage("FlipHorizontal", level);
             Run("wait 8");
             Assert.Equal(upsideDown, System.Math.Abs(turned.rotation.z), 2);
+            Assert.False(Get<Planes>("PlaneLayout").flipVertical);
             GameObject.Find("PlaneLayout").SendMessage("ReturnRotation");
             Run("wait 8");
             Assert.Equal(1, turned.rotation.w, 3);

@@ -10,6 +10,14 @@ public class ScriptTests : EngineTest
     // A camera with LoadLevelEffect, Retrace and SmoothLookAt, beside the objects that they look up.
     static LoadLevelEffect LoadLevelCamera()
     {
+        for (int i = 0; i < 8; i++)
+            for (int j = 0; j < 5; j++)
+            {
+                GameObject tile = new GameObject("Plane[" + i + "][" + j + "]") { tag = "Tile" };
+                tile.AddComponent<Renderer>();
+                BlockMeterFillUp meter = tile.AddComponent<BlockMeterFillUp>();
+                (meter.original, meter.blank) = (new Texture2D(32, 32), new Texture2D(32, 32));
+            }
         GameObject pad = new GameObject("Joystick");
         pad.AddComponent<Joystick>();
         new GameObject("ZeroTarget");
@@ -37,6 +45,10 @@ public class ScriptTests : EngineTest
         Frames(240);
         AssertAt(effect.levelPos, effect);
         Assert.True(effect.playScript.enabled && effect.cp.enabled && effect.retraceScript.enabled);
+        effect.playScript.level = 1;
+        Input.PressKey("P");
+        Frames(60);
+        Assert.Equal(3, effect.cp.blocks.length);
         Input.PressKey("E");
         Frames(240);
         AssertAt(effect.homePos, effect);
