@@ -5,7 +5,7 @@ public class ColorPLane : MonoBehaviour
 {
 	//This is a bool which is activated by using the R key to refresh.
 	public bool ready;
-	public UnityEngine.GameObject[] planes;
+	public GameObject[] planes;
 	public int previous_a;
 	public int previous_b;
 	public bool uncheck;

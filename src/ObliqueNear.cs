@@ -29,7 +29,7 @@ public class ObliqueNear : MonoBehaviour
         Vector3 pos = worldToCameraMatrix.MultiplyPoint(plane.position);
         Vector3 normal = worldToCameraMatrix.MultiplyVector(-Vector3.up);
         normal.Normalize();
-        Vector4 clipPlane = (Vector4)normal;
+        Vector4 clipPlane = normal;
         // Offset makes the plane pass through plane.position, with its normal facing world down.
         clipPlane[3] = -Vector3.Dot(normal, pos);
         camera.projectionMatrix = CalculateObliqueMatrix(projection, clipPlane);

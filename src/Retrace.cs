@@ -28,7 +28,7 @@ public class Retrace : MonoBehaviour
     {
         //found this at http://www.unifycommunity.com/wiki/index.php?title=Joystick it is a joystick controller for orientation and *supposedly* functions
 
-        jStick = (Joystick)(object)joyStick.GetComponent("Joystick");
+        jStick = (Joystick)joyStick.GetComponent("Joystick");
     }
 
     public void Update ()

@@ -10,7 +10,7 @@ public class RetryCondition : MonoBehaviour
 
     public void OnClick ()
     {
-        Play playScript = (Play)(object)GameObject.Find("PlayManager").GetComponent("Play");
+        Play playScript = (Play)GameObject.Find("PlayManager").GetComponent("Play");
         playScript.startDisplay = false;
     }
 }
