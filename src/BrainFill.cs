@@ -21,9 +21,8 @@ public class BrainFill : MonoBehaviour
     {
         // Polled every frame; a missing key reads as 0.
         totallevelstars = PlayerPrefs.GetInt("TotalLevelStars");
-        float finalp = new float();
         // Example: 27 stored gives 27/54 = 0.5, shown as "50"; 53 gives 98.1, truncated to "98".
-        finalp = totallevelstars * 1f / 54f;
+        float finalp = totallevelstars * 1f / 54f;
         int onehundred = (int)(finalp * 100);
         meshw.text = onehundred.ToString();
     }

@@ -36,12 +36,9 @@ public class ColorPLane : MonoBehaviour
 			ready = false;
 			uncheck = false;
 			
-			int i = 0;
-			int j = 0;
-			
 			//find the random grid
-			i = Random.Range(0,8);
-			j = Random.Range (0,5);
+			int i = Random.Range(0,8);
+			int j = Random.Range (0,5);
 			
 			//find all objects with tag tile
 			planes = GameObject.FindGameObjectsWithTag("Tile");

@@ -22,13 +22,11 @@ public class DayNightCycle : MonoBehaviour
 		int time = hour*60 + min;
 		
 		float distSun = Vector3.Distance(transform.position, new Vector3 (0,0,transform.position.z));
-		float calcZ = distSun * Mathf.Cos((2 * Mathf.PI * time/(24*60)) - (Mathf.PI/2)); 
 		Vector3 posX = transform.position;
-		posX.x = calcZ ;
+		posX.x = distSun * Mathf.Cos((2 * Mathf.PI * time/(24*60)) - (Mathf.PI/2));
 		transform.position = posX;
-		float calcY = distSun * Mathf.Sin((2 * Mathf.PI * time/(24*60)) - (Mathf.PI/2)) ; 
 		Vector3 posY = transform.position;
-		posY.y = calcY ;
+		posY.y = distSun * Mathf.Sin((2 * Mathf.PI * time/(24*60)) - (Mathf.PI/2));
 		transform.position = posY;
 		
 		if (transform.position.y >= 0)

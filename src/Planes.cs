@@ -26,8 +26,7 @@ public class Planes : MonoBehaviour
 	public Quaternion startRot;
 	
 	public virtual void Start(){
-		GameObject ParentObject = null;
-		ParentObject = new GameObject();
+		GameObject ParentObject = new GameObject();
 		ParentObject.name = "Planes";
 		int temp = 0;
 		
@@ -35,8 +34,7 @@ public class Planes : MonoBehaviour
 		{
 			for(int j = 0; j < max_y; j++)
 			{
-				GameObject child = null;
-				child = (GameObject)Instantiate(planePrefab, new Vector3(startx + i * midx, starty + j * midy, 0), Quaternion.identity);
+				GameObject child = (GameObject)Instantiate(planePrefab, new Vector3(startx + i * midx, starty + j * midy, 0), Quaternion.identity);
 				child.transform.parent = ParentObject.transform;
 				child.tag="Tile";
 				child.name = "Plane[" + i + "]" + "[" + j + "]";

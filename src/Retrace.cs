@@ -34,43 +34,37 @@ public class Retrace : MonoBehaviour
     public void Update ()
     {
         //Joystick
-        float joyX = transform.position.x + jStick.position.x * moveSpeed;
         Vector3 pos = transform.position;
-        pos.x = joyX;
+        pos.x += jStick.position.x * moveSpeed;
         transform.position = pos;
-        float joyY = transform.position.y + jStick.position.y * moveSpeed;
         pos = transform.position;
-        pos.y = joyY;
+        pos.y += jStick.position.y * moveSpeed;
         transform.position = pos;
 
         //Movement Key Controls
 
         if(Input.GetKey("up"))
         {
-            float upY = transform.position.y + speed;
             pos = transform.position;
-            pos.y = upY;
+            pos.y += speed;
             transform.position = pos;
         }
         if(Input.GetKey("down"))
         {
-            float downY = transform.position.y - speed;
             pos = transform.position;
-            pos.y = downY;
+            pos.y -= speed;
             transform.position = pos;
         }
         if(Input.GetKey("left"))
         {
-            float leftX = transform.position.x - speed;
             pos = transform.position;
-            pos.x = leftX;
+            pos.x -= speed;
             transform.position = pos;
         }
         if(Input.GetKey("right"))
         {
-            float rightX = transform.position.x + speed;
             pos = transform.position;
-            pos.x = rightX;
+            pos.x += speed;
             transform.position = pos;
         }
 
