@@ -17,7 +17,7 @@ public class RollABall : MonoBehaviour
     {
         // Circumference from the collider's x-extent as radius. Example: radius 0.5 gives about
         // 3.14.
-        circ = 6.2831855f * collider.bounds.extents.x;
+        circ = 2 * Mathf.PI * collider.bounds.extents.x;
         previousPosition = transform.position;
     }
 
