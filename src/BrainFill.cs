@@ -23,8 +23,8 @@ public class BrainFill : MonoBehaviour
         totallevelstars = PlayerPrefs.GetInt("TotalLevelStars");
         // Example: 27 stored gives 27/54 = 0.5, shown as "50"; 53 gives 98.1, truncated to "98".
         float finalp = totallevelstars * 1f / 54f;
-        int onehundred = (int)(finalp * 100);
-        meshw.text = onehundred.ToString();
+        int percent = (int)(finalp * 100);
+        meshw.text = percent.ToString();
     }
 
     public virtual void Main()

@@ -44,9 +44,9 @@ public class ColorPLane : MonoBehaviour
 			planes = GameObject.FindGameObjectsWithTag("Tile");
 			
 			//set the color to original color for each tile
-			foreach(GameObject ua in planes){
+			foreach(GameObject tile in planes){
 				// Every tile returns to startCol first, so at most one tile shows displayColor.
-				ua.renderer.material.color = startCol;							
+				tile.renderer.material.color = startCol;							
 			}
 			
 			//then set it to the color of choice
@@ -75,9 +75,9 @@ public class ColorPLane : MonoBehaviour
 	
 	//clear all the tiles for next level
 	public virtual void ClearPlanes(){
-		foreach(GameObject ua in planes){
-			ua.renderer.material.mainTexture = null;
-			ua.renderer.material.color = startCol;
+		foreach(GameObject tile in planes){
+			tile.renderer.material.mainTexture = null;
+			tile.renderer.material.color = startCol;
 		}
 	}
 	

@@ -161,10 +161,10 @@ public class Play : MonoBehaviour
 		GameObject.Find("PlayManager").SendMessage("Reset");
 		gameObject.SendMessage("Shown", false);
 		GameObject.Find("PlaneRendering").SendMessage("ClearPlanes");
-		GameObject[] tileRows = GameObject.FindGameObjectsWithTag("Tile");
-		foreach(GameObject tiles in tileRows)
+		GameObject[] tiles = GameObject.FindGameObjectsWithTag("Tile");
+		foreach(GameObject tile in tiles)
 		{
-			tiles.SendMessage("ClearNumber");
+			tile.SendMessage("ClearNumber");
 		}
 		press=false;
 	}

@@ -33,17 +33,17 @@ public class TutorialClick : MonoBehaviour // Start of class:TutorialClick
 			{
 			PlayerPrefs.SetInt("TutorialActive", 0); // Sets PlayerPrefs.SetInt(string, int) so that the playerprefs are registered, this tutorialactive is got from the player prefs Get command
 			texter.text = "Tutorial On"; // Sets the text to on
-			Play s = (Play) GameObject.Find("PlayManager").GetComponent("Play");
-			s.firstShownBool = false;
-			s.secondMessageShown = false;
-			s.thirdMessageShown = false;
+			Play play = (Play) GameObject.Find("PlayManager").GetComponent("Play");
+			play.firstShownBool = false;
+			play.secondMessageShown = false;
+			play.thirdMessageShown = false;
 		} else { // the opposite is done as abovve using the play script to control the message play as boolean's condition
 			PlayerPrefs.SetInt("TutorialActive", 1);
 			texter.text = "Tutorial Off";
-			Play f = (Play) GameObject.Find("PlayManager").GetComponent("Play");
-			f.firstShownBool = true;
-			f.secondMessageShown = true;
-			f.thirdMessageShown = true;
+			Play play = (Play) GameObject.Find("PlayManager").GetComponent("Play");
+			play.firstShownBool = true;
+			play.secondMessageShown = true;
+			play.thirdMessageShown = true;
 		}
 		if(tutBool == 0)
 			texter.text = "Tutorial On";
