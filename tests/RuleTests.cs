@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on, through the same scene.
+// The rules that the game rests on, through the same scene.
 public class RuleTests : EngineTest
 {
     [Theory]

@@ -35,7 +35,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void M_LoadLevelEffectZoomsInOnLAndOutOnE()
+    public void LoadLevelEffectZoomsInOnLAndOutOnE()
     {
         LoadLevelEffect effect = LoadLevelCamera();
         Frames(2);
@@ -57,7 +57,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void M_ModesSetTheLevelOnlyAsFarAsTheSavedProgress()
+    public void ModesSetTheLevelOnlyAsFarAsTheSavedProgress()
     {
         LoadLevelEffect effect = LoadLevelCamera();
         Engine.Frame();
@@ -76,7 +76,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_FollowTransformAndPositionKeepToTheirTargets()
+    public void FollowTransformAndPositionKeepToTheirTargets()
     {
         GameObject target = new GameObject("Target");
         target.transform.position = new Vector3(1, 2, 3);
@@ -93,7 +93,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_SmoothFollow2DDampsXAndYAndKeepsZ()
+    public void SmoothFollow2DDampsXAndYAndKeepsZ()
     {
         GameObject target = new GameObject("Target");
         target.transform.position = new Vector3(10, -4, 0);
@@ -108,7 +108,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_LookAtCameraFacesTheMainCamera()
+    public void LookAtCameraFacesTheMainCamera()
     {
         new GameObject("Main Camera").transform.position = new Vector3(0, 0, -10);
         LookAtCamera look = new GameObject("Sign").AddComponent<LookAtCamera>();
@@ -118,7 +118,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_ObliqueNearPutsTheNearPlaneThroughThePlane()
+    public void ObliqueNearPutsTheNearPlaneThroughThePlane()
     {
         GameObject camera = new GameObject("Camera");
         camera.transform.position = new Vector3(0, 2, -10);
@@ -138,7 +138,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_RollABallRollsWithTheTiltAndTurnsByTheDistance()
+    public void RollABallRollsWithTheTiltAndTurnsByTheDistance()
     {
         GameObject ball = new GameObject("Ball");
         ball.AddComponent<BoxCollider>();
@@ -152,7 +152,7 @@ public class ScriptTests : EngineTest
     }
 
     [Fact]
-    public void N_PanelDisplayDataWritesItsTexts()
+    public void PanelDisplayDataWritesItsTexts()
     {
         GameObject manager = new GameObject("PlayManager");
         manager.AddComponent<Scoring>().enabled = false;
