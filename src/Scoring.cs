@@ -131,7 +131,7 @@ public class Scoring : MonoBehaviour // Start of Scoring script
 	} // end of Scoring.SaveStars()
 
 
-	public virtual void ExamineBlock(string bName){ // called from ColorPLane.CheckColor()
+	public virtual void ExamineBlock(string bName){ // called from Retrace.Update() for each tapped tile
 		if(ready)
 		{
 		blockName = bName; //sets the "name of the block passed in" to the variable name blockName
